@@ -279,9 +279,7 @@ public class DockSceneControl : MonoBehaviour
 		}
 
 		// setAmmunition may run before this Start because the gun's Start calls it, and then the
-		// value was stored in initAmmunition; the bonus is added to it here.
-		initAmmunition += CurrentPlayer.control.playerData.getAmmunitionBonus();
-
+		// value was stored in initAmmunition and is shown here.
 		playerHitPoints = initPlayerHitPoints;
 		hitPointsText.GetComponent<Text>().text = playerHitPoints.ToString();
 

@@ -113,7 +113,7 @@ public class MainMenuControl : MonoBehaviour
 		}
 		// GameStatic.gameStarted outlives scene reloads, so the tutorial, player data load and
 		// Play Games setup run once per app session; returning from a game only re-enables the
-		// online buttons.
+		// online buttons, and only when signed in.
 		if (!GameStatic.gameStarted) 
 		{
 			openUI (VRTutorialUI);
@@ -137,7 +137,7 @@ public class MainMenuControl : MonoBehaviour
 			}
 			GameStatic.gameStarted = true;
 		}
-		else
+		else if (GameStatic.GPGSLogged)
 		{
 			EnableAchievLeader ();
 		}
@@ -404,7 +404,7 @@ public class MainMenuControl : MonoBehaviour
 					case "LEADERSHIP":
 						if(PlayerPrefs.HasKey(PrefCodes.GPGSLOGGED) && PlayerPrefs.GetInt(PrefCodes.GPGSLOGGED) == 1)
 						{
-							PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
+							PlayGamesPlatform.Instance.ShowLeaderboardUI("LEADERBOARD_ID_HIGHEST");
 						}
 					break;
 				}

@@ -246,10 +246,9 @@ public class PlayerData
 
 
 
-        // Unlike the other modes this overwrites rather than keeps the maximum, so a later lower
-        // qualifying level lowers highestLevelSniper. Example: accuracy 0.85 at level 1 does not
+        // Keeps the maximum as the other modes do. Example: accuracy 0.85 at level 1 does not
         // qualify, at level 3 it does; accuracy 1 qualifies at any level.
-        if (accuracy == 1 || ( level >= 2 && accuracy >= 0.8)) highestLevelSniper = level;    // Sniper gamemode version
+        if ((accuracy == 1 || ( level >= 2 && accuracy >= 0.8)) && level > highestLevelSniper) highestLevelSniper = level;    // Sniper gamemode version
 
 
 

@@ -99,18 +99,17 @@ public class PlayerStats : MonoBehaviour
 
             bonusInfo += "+" + (CurrentPlayer.control.playerData.getReloadSpeedBonus() * 100).ToString() + "% reload speed, " ;
 
-            // The worker line is nested, so it only appears when the nurse bonus is also held; man
-            // and woman bonuses are never listed.
+            // Each line shows when its own bonus is held; man and woman bonuses are never listed.
             if (CurrentPlayer.control.playerData.getNurseKillBonus())
             {
                 bonusInfo += "\n        ";
                 bonusInfo += "1 headshot to kill Zombie nurse";
+            }
 
-                if (CurrentPlayer.control.playerData.getWorkerKillBonus())
-                {
-                    bonusInfo += "\n        ";
-                    bonusInfo += "2 headshots to kill Zombie worker";
-                }
+            if (CurrentPlayer.control.playerData.getWorkerKillBonus())
+            {
+                bonusInfo += "\n        ";
+                bonusInfo += "2 headshots to kill Zombie worker";
             }
             
         }

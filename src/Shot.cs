@@ -41,6 +41,8 @@ public class Shot : MonoBehaviour
 
         handsAnim = handsParent.GetComponent<animControler>();
 
+        ammunitionMax += CurrentPlayer.control.playerData.getAmmunitionBonus();
+
         setAmmunition(ammunitionMax);
 
     }
