@@ -84,21 +84,22 @@ public static class Game
 		return !EngineHost.quitRequested;
 	}
 
-	/// <summary>Turns the head so that the reticle lies on the line to the object, or to the empty sky.</summary>
 	private static void Look(string name)
 	{
-		if (name == null)
-		{
-			gaze.rotation = Quaternion.LookRotation(Vector3.up, Vector3.back);
-			return;
-		}
-		GameObject looked = GameObject.Find(name);
-		if (looked == null)
+		GameObject looked = name == null ? null : GameObject.Find(name);
+		if (name != null && looked == null)
 		{
 			Console.WriteLine("no active object " + name);
 			return;
 		}
-		gaze.rotation = Quaternion.LookRotation(looked.transform.position - gaze.position, Vector3.up);
+		Look(looked);
+	}
+
+	/// <summary>Turns the head so that the reticle lies on the line to the object, or to the empty sky.</summary>
+	public static void Look(GameObject looked)
+	{
+		gaze.rotation = looked == null ? Quaternion.LookRotation(Vector3.up, Vector3.back)
+			: Quaternion.LookRotation(looked.transform.position - gaze.position, Vector3.up);
 	}
 
 	public static string Path(Transform t) => t.parent == null ? t.gameObject.name : Path(t.parent) + "/" + t.gameObject.name;
