@@ -188,6 +188,8 @@ public static class Scenes
 		control.SunLight = Make("SunLight", null, 0, 50, 0);
 		control.SunLight.AddComponent<Light>();
 		control.NightSkybox = Mat("night sky");
+		RenderSettings.ambientIntensity = 1;
+		RenderSettings.skybox = Mat("day sky");
 
 		// Scene effects.
 		GameObject fire = Make("FireLight", null, 8, 1, 8);
