@@ -54,14 +54,14 @@ public class DockSceneTests : Play
 		Assert.Equal("15", Text("ammunitionText"));
 		Do("look", "pull", "pull");
 		Assert.Equal("14", Text("ammunitionText"));
-		for (int shot = 14; shot > 0; shot--)
+		EmptyTheGun();
+		bool dropped = false;
+		for (int frame = 0; frame < 30; frame++)
 		{
-			Do("wait 0.3", "pull");
+			dropped |= Active("oldClip(Clone)");
+			Do("wait 0");
 		}
-		Assert.Equal("0", Text("ammunitionText"));
-		Do("wait 0.5");
-		Assert.True(Active("oldClip(Clone)"));
-		Do("pull", "wait 0.5");
+		Assert.True(dropped);
 		Assert.False(Active("oldClip(Clone)"));
 		Assert.Equal("0", Text("ammunitionText"));
 		Do("wait 1");
@@ -238,13 +238,9 @@ public class DockSceneTests : Play
 			control.zombieNurse.GetComponent<ZombieHit>().maxHitPoints, control.zombieWorker.GetComponent<ZombieHit>().maxHitPoints));
 		Assert.Equal(0.225f, GameObject.Find("hands").GetComponent<animControler>().gunSpeed, 3);
 
-		Do("look");
-		for (int shot = int.Parse(Text("ammunitionText")); shot > 0; shot--)
-		{
-			Do("pull", "wait 0.225");
-		}
-		Assert.Equal("0", Text("ammunitionText"));
-		Do("wait 1.65");
+		// The reload of 2 s takes 1.6 s with the bonus.
+		EmptyTheGun();
+		Do("wait 1.35");
 		Assert.NotEqual("0", Text("ammunitionText"));
 	}
 

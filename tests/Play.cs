@@ -85,5 +85,16 @@ public abstract class Play : IDisposable
 		}
 	}
 
+	/// <summary>Fires at the sky until the clip is empty; the reload has then run for 0.3 s.</summary>
+	protected void EmptyTheGun()
+	{
+		Do("look");
+		for (int shot = 0; shot < 100 && Text("ammunitionText") != "0"; shot++)
+		{
+			Do("pull", "wait 0.3");
+		}
+		Assert.Equal("0", Text("ammunitionText"));
+	}
+
 	protected static bool Active(string name) => GameObject.Find(name) != null;
 }

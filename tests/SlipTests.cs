@@ -15,11 +15,7 @@ public class SlipTests : Play
 		Assert.Equal("18", Text("ammunitionText"));
 		Do("look", "pull");
 		Assert.Equal("17", Text("ammunitionText"));
-		for (int shot = 17; shot > 0; shot--)
-		{
-			Do("wait 0.3", "pull");
-		}
-		Assert.Equal("0", Text("ammunitionText"));
+		EmptyTheGun();
 		Do("wait 2");
 		Assert.Equal("18", Text("ammunitionText"));
 	}
