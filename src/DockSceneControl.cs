@@ -278,11 +278,11 @@ public class DockSceneControl : MonoBehaviour
 			initPlayerHitPoints = 1; //I.e. 1 zombie hit = death
 		}
 
-		// setAmmunition may run before this Start because the gun's Start calls it, and then the
-		// value was stored in initAmmunition and is shown here.
 		playerHitPoints = initPlayerHitPoints;
 		hitPointsText.GetComponent<Text>().text = playerHitPoints.ToString();
 
+		// setAmmunition may run before this Start because the gun's Start calls it, and then the
+		// value was stored in initAmmunition and is shown here.
 		setAmmunition(initAmmunition);
 
 		if(CurrentPlayer.control.playerData.getManKillBonus())

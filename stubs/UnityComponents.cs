@@ -225,7 +225,6 @@ namespace UnityEngine
 		public void SetColor(string propertyName, Color value) => properties[propertyName] = value;
 		public Color GetColor(string propertyName) => properties.TryGetValue(propertyName, out object v) ? (Color)v : default;
 		public void SetTexture(string propertyName, Texture value) => properties[propertyName] = value;
-		public Texture GetTexture(string propertyName) => properties.TryGetValue(propertyName, out object v) ? (Texture)v : null;
 	}
 
 	public class Renderer : Component

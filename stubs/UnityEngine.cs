@@ -402,7 +402,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a method of that name, public or not, as Unity calls its messages; an exception is reported and the frame goes on.</summary>
-		public static void Call(Component c, string method)
+		internal static void Call(Component c, string method)
 		{
 			Type type = c.GetType();
 			if (!methods.TryGetValue((type, method), out MethodInfo m))
