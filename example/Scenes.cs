@@ -6,6 +6,8 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
+	private static GameObject[] zombies = new GameObject[1];
+
 	public static void MainMenu()
 	{
 		Make("CurrentPlayer").AddComponent<CurrentPlayer>();
@@ -148,15 +150,21 @@ public static class Scenes
 		control.target = target;
 		control.initPlayerHitPoints = 10;
 		control.winBonusScore = 100;
-		GameObject headshot = EngineHost.Prefab(Make("Headshot"));
-		headshot.AddComponent<Headshot>();
-		TextMesh headshotText = headshot.AddComponent<TextMesh>();
-		headshotText.text = "Headshot!";
-		headshotText.color = Color.red;
-		control.zombieMan = Zombie("ZombieMan", 3, 1, 5, headshot);
-		control.zombieWoman = Zombie("ZombieWoman", 3, 1, 5, headshot);
-		control.zombieNurse = Zombie("ZombieNurse", 6, 2, 4, headshot);
-		control.zombieWorker = Zombie("ZombieWorker", 12, 3, 3, headshot);
+		// The prefabs are assets: made once and kept through scene loads until a new start.
+		if (zombies[0] == null)
+		{
+			GameObject headshot = EngineHost.Prefab(Make("Headshot"));
+			headshot.AddComponent<Headshot>();
+			TextMesh headshotText = headshot.AddComponent<TextMesh>();
+			headshotText.text = "Headshot!";
+			headshotText.color = Color.red;
+			zombies = new[] { Zombie("ZombieMan", 3, 1, 5, headshot), Zombie("ZombieWoman", 3, 1, 5, headshot),
+				Zombie("ZombieNurse", 6, 2, 4, headshot), Zombie("ZombieWorker", 12, 3, 3, headshot) };
+		}
+		control.zombieMan = zombies[0];
+		control.zombieWoman = zombies[1];
+		control.zombieNurse = zombies[2];
+		control.zombieWorker = zombies[3];
 		control.VRGameUI = GameUI("VRGameUI");
 		control.NonVRGameUI = GameUI("NonVRGameUI");
 

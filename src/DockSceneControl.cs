@@ -93,6 +93,7 @@ public class DockSceneControl : MonoBehaviour
 	private List<StartingPosition> positionConfig = new List<StartingPosition>();
 
 	private List<GameObject> zombies = new List<GameObject>();
+	private List<ZombieHit> halvedZombies = new List<ZombieHit>();
 
 	private PlayerData playerData;
 
@@ -287,27 +288,40 @@ public class DockSceneControl : MonoBehaviour
 
 		if(CurrentPlayer.control.playerData.getManKillBonus())
 		{
-			// Integer halving: a maxHitPoints of 3 becomes 1. This edits the prefab, so each new
-			// zombie gets the change.
+			// Halving: a maxHitPoints of 3 becomes 1.5. This edits the prefab, so each new
+			// zombie gets the change until OnDestroy undoes it.
 			zombieMan.GetComponent<ZombieHit>().maxHitPoints /= 2;
+			halvedZombies.Add(zombieMan.GetComponent<ZombieHit>());
 		}
 
 		if(CurrentPlayer.control.playerData.getWomanKillBonus())
 		{
 			zombieWoman.GetComponent<ZombieHit>().maxHitPoints /= 2;
+			halvedZombies.Add(zombieWoman.GetComponent<ZombieHit>());
 		}
 
 		if(CurrentPlayer.control.playerData.getNurseKillBonus())
 		{
 			zombieNurse.GetComponent<ZombieHit>().maxHitPoints /= 2;
+			halvedZombies.Add(zombieNurse.GetComponent<ZombieHit>());
 		}
 
 		if(CurrentPlayer.control.playerData.getWorkerKillBonus())
 		{
 			zombieWorker.GetComponent<ZombieHit>().maxHitPoints /= 2;
+			halvedZombies.Add(zombieWorker.GetComponent<ZombieHit>());
 		}
 
 		showLevelSign(level);
+	}
+
+	// The prefabs outlive the scene, so the next game halves their own values again.
+	void OnDestroy()
+	{
+		foreach(ZombieHit zombie in halvedZombies)
+		{
+			zombie.maxHitPoints *= 2;
+		}
 	}
 	
 	// Update is called once per frame
@@ -465,9 +479,9 @@ public class DockSceneControl : MonoBehaviour
 		int randPos;
 		while(true)
 		{
-			// Random.value can be 0, which gives -1 here. The loop spins until a free start point
-			// comes up, so at least one must be free.
-			randPos = Mathf.CeilToInt(UnityEngine.Random.value * positionConfig.Count) - 1;
+			// Random.value can be 0, which counts as the first start point. The loop spins until a
+			// free start point comes up, so at least one must be free.
+			randPos = Math.Max(0, Mathf.CeilToInt(UnityEngine.Random.value * positionConfig.Count) - 1);
 			if(positionConfig[randPos].isAvailable())
 			{
 				break;

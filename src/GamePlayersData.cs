@@ -20,16 +20,17 @@ public class GamePlayersData
 			scoreData.loadScoreData();
 			PlayerData defaultPlayer = scoreData.createPlayerData();
 			gamePlayers.Add(defaultPlayer);
-			savePlayerData();
-
-			File.Delete(Application.persistentDataPath + "/gameScore.dat");
+			if(savePlayerData())
+			{
+				File.Delete(Application.persistentDataPath + "/gameScore.dat");
+			}
 		}
 		
 		else if (File.Exists(Application.persistentDataPath + "/gamePlayers.dat"))
 		{
 			
 			BinaryFormatter bf = new BinaryFormatter();
-			FileStream file = File.Open(Application.persistentDataPath + "/gamePlayers.dat",FileMode.Open);
+			using FileStream file = File.Open(Application.persistentDataPath + "/gamePlayers.dat",FileMode.Open);
 			GamePlayersData data = (GamePlayersData)bf.Deserialize(file);
 			file.Close();
 			
@@ -38,18 +39,20 @@ public class GamePlayersData
 		}
 	}
 
-	//grava os dados no ficheiro
-	public void savePlayerData()
+	//grava os dados no ficheiro e diz se conseguiu
+	public bool savePlayerData()
 	{
 		try
 		{
 			BinaryFormatter bf = new BinaryFormatter();
-			FileStream file = File.Create(Application.persistentDataPath + "/gamePlayers.dat");
+			using FileStream file = File.Create(Application.persistentDataPath + "/gamePlayers.dat");
 			bf.Serialize(file, this);
 			file.Close();
+			return true;
 		}
 		catch(Exception)
 		{
+			return false;
 		}
 		
 	}

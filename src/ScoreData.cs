@@ -89,7 +89,7 @@ public class ScoreData
 
             BinaryFormatter bf = new BinaryFormatter();
 
-            FileStream file = File.Open(Application.persistentDataPath + "/gameScore.dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/gameScore.dat", FileMode.Open);
 
             ScoreData data = (ScoreData)bf.Deserialize(file);
 
@@ -115,7 +115,7 @@ public class ScoreData
 
         BinaryFormatter bf = new BinaryFormatter();
 
-        FileStream file = File.Create(Application.persistentDataPath + "/gameScore.dat");
+        using FileStream file = File.Create(Application.persistentDataPath + "/gameScore.dat");
 
         // Create truncates the file, so each save replaces all earlier scores with the current
         // list.

@@ -18,6 +18,7 @@ public class ZombieMove : MonoBehaviour
 	private Vector3 playerPosition;
 	private Animator anim;
 	private bool isMoving = false;
+	private bool wasMoving = false;
 	private bool isFacingToTarget = false;
 	private bool isMovingTowardsPlayer = false;
 	private float initDistance; 
@@ -148,13 +149,14 @@ public class ZombieMove : MonoBehaviour
 	public void pauseZombie()
 	{
 		this.anim.enabled = false;
+		this.wasMoving = this.isMoving;
 		this.isMoving = false;
 	}
 
 	public void resumeZombie()
 	{
 		this.anim.enabled = true;
-		this.isMoving = true;
+		this.isMoving = this.wasMoving;
 	}
 
 	/// <summary>

@@ -343,7 +343,8 @@ namespace UnityEngine
 			GooglePlayGames.PlayGamesPlatform.instance = null;
 		}
 
-		/// <summary>Marks an object as a prefab: it and its children stay out of frames, Find and Raycast.</summary>
+		/// <summary>Marks an object as a prefab: it and its children stay out of frames, Find and Raycast, and
+		/// outlive scene loads as Unity's assets do.</summary>
 		public static GameObject Prefab(GameObject g)
 		{
 			g.prefab = true;
@@ -381,7 +382,7 @@ namespace UnityEngine
 			{
 				string scene = pendingScene;
 				pendingScene = null;
-				foreach (GameObject g in objects.Where(g => g.transform.parent == null && !g.keep).ToList())
+				foreach (GameObject g in objects.Where(g => g.transform.parent == null && !g.keep && !g.prefab).ToList())
 				{
 					Remove(g);
 				}
@@ -431,6 +432,10 @@ namespace UnityEngine
 				objects.Remove(d);
 				foreach (Component c in d.components)
 				{
+					if (c.awoken)
+					{
+						Call(c, "OnDestroy");
+					}
 					c.destroyed = true;
 					components.Remove(c);
 				}

@@ -242,6 +242,11 @@ public class DockSceneTests : Play
 		EmptyTheGun();
 		Do("wait 1.35");
 		Assert.NotEqual("0", Text("ammunitionText"));
+
+		// The prefabs outlive the scene, and a second game halves them from their own values again.
+		Do("look MainMenu", "pull", "wait 0.5");
+		StartGame("EASY_SUN");
+		Assert.Equal(1.5f, DockSceneControl.control.zombieMan.GetComponent<ZombieHit>().maxHitPoints);
 	}
 
 	[Fact]

@@ -37,6 +37,13 @@ public class PlayerDataTests : Play
 		Assert.Equal(2, Player.getLevelSniper());
 		Assert.True(File.Exists(Path.Combine(folder, "gamePlayers.dat")));
 		Assert.False(File.Exists(Path.Combine(folder, "gameScore.dat")));
+
+		// Where the new file can't be written, the old one stays for the next start.
+		File.Delete(Path.Combine(folder, "gamePlayers.dat"));
+		scores.saveScoreData();
+		Directory.CreateDirectory(Path.Combine(folder, "gamePlayers.dat"));
+		Menu();
+		Assert.True(File.Exists(Path.Combine(folder, "gameScore.dat")));
 	}
 
 	[Fact]
