@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-	private static GameObject[] zombies = new GameObject[1];
+	private static GameObject[] zombies;
 
 	public static void MainMenu()
 	{
@@ -151,7 +151,7 @@ public static class Scenes
 		control.initPlayerHitPoints = 10;
 		control.winBonusScore = 100;
 		// The prefabs are assets: made once and kept through scene loads until a new start.
-		if (zombies[0] == null)
+		if (zombies?[0] == null)
 		{
 			GameObject headshot = EngineHost.Prefab(Make("Headshot"));
 			headshot.AddComponent<Headshot>();
