@@ -27,8 +27,7 @@ public class FPSScript : MonoBehaviour
 			float fps = accum/frames;
 
 			string format = System.String.Format("{0:F2}",fps);
-			string fpsFormated = format + " FPS";
-			text.text = fpsFormated;
+			text.text = format + " FPS";
 			timeleft = updateInterval;
 			accum = 0.0F;
 			frames = 0;

@@ -38,8 +38,7 @@ public class IsLookedAt : MonoBehaviour
 
 	public MainMenuLookedTexts getTextOnly()
 	{
-		MainMenuLookedTexts lookedTexts = new MainMenuLookedTexts(mainText,secondText);
-		return lookedTexts;
+		return new MainMenuLookedTexts(mainText,secondText);
 	}
 
 	public string getCode()
