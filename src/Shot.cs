@@ -63,12 +63,12 @@ public class Shot : MonoBehaviour
 
         // direction derived from here: https://answers.unity.com/questions/545339/finding-the-direction-from-a-vector-to-a-target.html
 
-        Vector3 vector = target.transform.position
+        Vector3 direction = target.transform.position
 
             - headCenter.transform.position;
 
         // Aims from the head centre through the target, not from the gun end.
-        Ray ray = new Ray(headCenter.transform.position, vector);
+        Ray ray = new Ray(headCenter.transform.position, direction);
 
 
 

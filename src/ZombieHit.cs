@@ -35,15 +35,15 @@ public class ZombieHit : MonoBehaviour
 		// height equals bodyColiderHeight exactly is the body while any other is the leg.
 		this.headCollider = this.GetComponentInChildren<SphereCollider> ();
 		CapsuleCollider [] colliders = this.GetComponentsInChildren<CapsuleCollider> ();
-		foreach(CapsuleCollider temp in colliders)
+		foreach(CapsuleCollider capsule in colliders)
 		{
-			if(temp.height == bodyColiderHeight)
+			if(capsule.height == bodyColiderHeight)
 			{
-				this.bodyCollider = temp;
+				this.bodyCollider = capsule;
 			}
 			else
 			{
-				this.legCollider = temp;
+				this.legCollider = capsule;
 			}
 		}
 		anim = this.GetComponent<Animator> ();
